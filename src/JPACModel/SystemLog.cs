@@ -1,0 +1,10 @@
+using MELVATIA.Common;
+using System.ComponentModel.DataAnnotations;
+
+namespace MELVATIA.Model.JPAC
+{
+    public class SystemLog : SystemLogBase
+    {
+        public SystemLog() : base() { }
+    }
+}
