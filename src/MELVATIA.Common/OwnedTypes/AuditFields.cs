@@ -1,0 +1,9 @@
+using Microsoft.EntityFrameworkCore;
+
+namespace MELVATIA.Common.OwnedTypes
+{
+    [Owned]
+    public class AuditFields
+    {
+    }
+}

@@ -1,0 +1,13 @@
+namespace MELVATIA.Model.JPAC.Enums
+{
+    public enum WBSDataChangeTypeEnum
+    {
+        Activate,
+        BLHBDelta,
+        Split
+    }
+
+    public enum WBSStatusEnum
+    {
+    }
+}

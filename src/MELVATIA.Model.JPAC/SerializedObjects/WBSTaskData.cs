@@ -1,0 +1,10 @@
+namespace MELVATIA.Model.JPAC.SerializedObjects
+{
+    public class WBSTaskNamesData
+    {
+    }
+
+    public class WBSTaskVersionsData
+    {
+    }
+}

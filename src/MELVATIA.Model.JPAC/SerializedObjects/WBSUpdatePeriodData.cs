@@ -1,0 +1,14 @@
+namespace MELVATIA.Model.JPAC.SerializedObjects
+{
+    public class WBSUpdatePeriodPercentCompleteData
+    {
+    }
+
+    public class WBSUpdatePeriodAccountingHoursData
+    {
+    }
+
+    public class WBSUpdatePeriodSummaryData
+    {
+    }
+}
