@@ -57,6 +57,15 @@ namespace MELVATIA.Model.JPAC.Tests
             Assert.False(stored.Equals(Data(Change(1, BLHBDelta, 6m), Change(2, Activate, activate: true))));
             Assert.False(stored.Equals(Data(Change(1, BLHBDelta, 5m), Change(2, Activate))));
             Assert.False(stored.Equals(Data(Change(1, BLHBDelta, 5m))));
+
+            Assert.True(Codes(1, 2).Equals(Codes(2, 1)));
+            Assert.False(Codes(1, 2).Equals(Codes(1, 3)));
+            Assert.False(Codes(1, 1).Equals(Codes(1, 2)));
+        }
+
+        private static WBSData Codes(params int[] ids)
+        {
+            return new WBSData { CostCodeLookupIds = ids.Select(i => new Wrapper<int> { Value = i }).ToList() };
         }
 
         [Fact]
@@ -75,9 +84,11 @@ namespace MELVATIA.Model.JPAC.Tests
             Assert.True(Data(split).Equals(copy));
             Assert.Equal((4, 5), (copied.From.WBSTaskId, copied.To.WBSTaskId));
 
-            WBSData wbs = new WBSData { CostCodeLookupIds = new List<Wrapper<int>> { new Wrapper<int> { Value = 1 }, new Wrapper<int> { Value = 2 } } };
-            wbs.AssignFrom(new WBSData { CostCodeLookupIds = new List<Wrapper<int>> { new Wrapper<int> { Value = 2 }, new Wrapper<int> { Value = 3 } } });
+            WBSData wbs = Codes(1, 2);
+            Wrapper<int> kept = wbs.CostCodeLookupIds[1];
+            wbs.AssignFrom(Codes(2, 3));
             Assert.Equal(new[] { 2, 3 }, wbs.CostCodeLookupIds.Select(c => c.Value));
+            Assert.Same(kept, wbs.CostCodeLookupIds[0]);
         }
 
         [Fact]

@@ -36,7 +36,7 @@ namespace MELVATIA.Model.JPAC.SerializedObjects
                     return false;
 
                 if (CostCodeLookupIds != null && casted.CostCodeLookupIds != null)
-                    if (!CostCodeLookupIds.Join(casted.CostCodeLookupIds, p => p, ip => ip, (p, ip) => p.Equals(ip)).All(s => s)) return false;
+                    if (!CostCodeLookupIds.OrderBy(p => p.Value).SequenceEqual(casted.CostCodeLookupIds.OrderBy(ip => ip.Value))) return false;
 
                 return true;
             }
@@ -52,5 +52,16 @@ namespace MELVATIA.Model.JPAC.SerializedObjects
     public class Wrapper<T>
     {
         public T Value { get;  set; }
+
+        public override bool Equals(object? obj)
+        {
+            Wrapper<T> casted = obj as Wrapper<T>;
+            return casted != null && Equals(Value, casted.Value);
+        }
+
+        public override int GetHashCode()
+        {
+            return Value?.GetHashCode() ?? 0;
+        }
     }
 }
