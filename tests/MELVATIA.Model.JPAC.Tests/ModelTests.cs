@@ -31,6 +31,11 @@ namespace MELVATIA.Model.JPAC.Tests
             return new WBSTaskChangeData { ChangeType = type, BLHBDelta = delta, Activate = activate, To = Task(taskId) };
         }
 
+        public static WBSData Codes(params int[] ids)
+        {
+            return new WBSData { CostCodeLookupIds = ids.Select(i => new Wrapper<int> { Value = i }).ToList() };
+        }
+
         [Fact]
         public void NewProjectHasSevenDaysOffAndAGracePeriodOfSix()
         {
@@ -61,11 +66,6 @@ namespace MELVATIA.Model.JPAC.Tests
             Assert.True(Codes(1, 2).Equals(Codes(2, 1)));
             Assert.False(Codes(1, 2).Equals(Codes(1, 3)));
             Assert.False(Codes(1, 1).Equals(Codes(1, 2)));
-        }
-
-        private static WBSData Codes(params int[] ids)
-        {
-            return new WBSData { CostCodeLookupIds = ids.Select(i => new Wrapper<int> { Value = i }).ToList() };
         }
 
         [Fact]
