@@ -47,7 +47,7 @@ namespace MELVATIA.Model.JPAC.SerializedObjects
 
         public static ProjectData CreateNew()
         {
-            var newDefUpdateCycles = EnumExtensions.GetList<DayOfWeek>(DayOfWeek.Sunday).Select(s => new UpdateCycleData() { DayOfWeek = s }).OrderBy(o => (int)o.DayOfWeek).ToList();
+            var newDefUpdateCycles = EnumExtensions.GetList<DayOfWeek>(DayOfWeek.Sunday).Select(s => new UpdateCycleData() { DayOfWeek = s }).OrderBy(o => o.DayOfWeek).ToList();
             return new ProjectData() { GracePeriod = 6, UpdateCycle = newDefUpdateCycles };
         }
     }
